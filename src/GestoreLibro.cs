@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections.Generic;
+using EasyEditor;
+using UnityStandardAssets.Characters.FirstPerson;
+
+[System.Serializable]
+public class Missione{
+	public string TestoMissione;
+	public List<GameObject> OggettoMissione = new List<GameObject>();
+	public List<int> IndiceOggettoMissione = new List<int>();
+}
+
+public class GestoreLibro : MonoBehaviour , IInterazione{
+
+	libbro_texManager libro;
+	public GestorePentacolo RefAttivatorePentacolo; //riferimento animazione per attivazione oggetti
+	[Space(10)]
+	public List<Missione> Missioni = new List<Missione>();
+	public bool MissioniCasuali; //no o si
+	[Visibility("MissioniCasuali",true)]
+	public bool ElminaMissioniCompletata;// no o si  x la missione è fallimentare
+	
+	public int NumMissione=-1; //numero missione in corso
+	
+	void Start () {
+		libro=GameObject.Find("Tavolo_Libro").GetComponent<libbro_texManager>(); //importo riferimento libro
+		
+		MissioneSuccessiva(); //init missione
+	}
+ 
+ 
+	//inizializzo missione, steso punto di missione e animazione
+	public void MissioneSuccessiva(){ 
+
+		if (MissioniCasuali){ //missioni random
+			// Random.Range on ints excludes the upper bound, then the increment shifts by one, so
+			// the pick is 1 to Count-1 and index 0 is never chosen at random.
+			NumMissione=Random.Range(0,Missioni.Count-1);
+		}
+
+		// Start begins at -1, so the first call selects mission 0; with MissioniCasuali off,
+		// calling past the last mission indexes out of range.
+		NumMissione++; //incremento missione
+
+		//setto missione sul tavolo pentacolo (dove verranno poste le gemme)
+		RefAttivatorePentacolo.AggiornaOggettoRichiesto(Missioni[NumMissione]);
+
+		//aggiorno testo libro
+		libro.UpdateMission(NumMissione);
+
+		// Removal happens after the book and pentacle were updated, so the index shown in the book
+		// no longer matches the list afterwards.
+		if (ElminaMissioniCompletata){
+			Missioni.RemoveAt(NumMissione);
+		}
+
+	}
+
+	//apro e chiudo libro
+	public void AttivaAzione(){
+		// Toggles the parent's "opening" flag, so each call flips the book between open and
+		// closed.
+		bool staApertoAttualmente=transform.parent.GetComponent<Animator>().GetBool("opening");
+		transform.parent.GetComponent<Animator>().SetBool("opening", !staApertoAttualmente);
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class selectableManager : MonoBehaviour {
+
+	public Material matHighLighted;
+	Renderer rend;
+	Material matNormal;
+	// Use this for initialization
+	void Start () {
+
+		if (gameObject.GetComponent<Renderer> () != null) {
+						rend = gameObject.GetComponent<Renderer> ();
+						// Saves the original material so deHighlight can restore it.
+						matNormal=rend.material;
+				}
+		}
+
+
+	public void highlight(){
+		// Without a highlight material, highlight leaves the object unchanged.
+		if (matHighLighted != null) {
+			rend.material = matHighLighted;
+				}
+	}
+
+	public void deHighlight(){
+		if (rend != null) {
+			rend.material = matNormal;
+				}
+
+	}
+}
