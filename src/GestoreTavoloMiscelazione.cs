@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using UnityEngine.UI;
-using Jayrock.Json;
-using Jayrock.Json.Converters;
 
 /// <summary>
 /// This is the mixing table. Triggering it destroys the two potions on Punto1 and Punto2 and spawns
