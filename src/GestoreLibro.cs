@@ -33,9 +33,7 @@ public class GestoreLibro : MonoBehaviour , IInterazione{
 	public void MissioneSuccessiva(){ 
 
 		if (MissioniCasuali){ //missioni random
-			// Random.Range on ints excludes the upper bound, then the increment shifts by one, so
-			// the pick is 1 to Count-1 and index 0 is never chosen at random.
-			NumMissione=Random.Range(0,Missioni.Count-1);
+			NumMissione=Random.Range(-1,Missioni.Count-1);
 		}
 
 		// Start begins at -1, so the first call selects mission 0; with MissioniCasuali off,

@@ -73,4 +73,14 @@ public class Regole : NellaStanza
 		Assert.Equal("Missione4", Copertina);
 	}
 
+	[Fact]
+	public void MissioniCasualiConUnaSolaMissioneRimastaLaImpostano()
+	{
+		GestoreLibro libro = Di<GestoreLibro>("Libro");
+		libro.MissioniCasuali = true;
+		libro.Missioni.RemoveAt(0);
+		libro.MissioneSuccessiva();
+		Assert.Equal("Teschio", Di<GestorePentacolo>("Pentacolo").OggettiRichiesti[0].OggettoRichiesto.name);
+		Assert.Equal("Missione1", Copertina);
+	}
 }
