@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// A stand that holds one object, set on its first child. pickableManager tells it what it now
-/// holds; PosizioneDropable is its 1-based place on the pentacle.
+/// holds, interactor empties it when the object is taken back; PosizioneDropable is its 1-based
+/// place on the pentacle.
 /// </summary>
 public class DropableManager : MonoBehaviour {
 

@@ -21,9 +21,11 @@ public class GestoreLibro : MonoBehaviour , IInterazione{
 	public bool ElminaMissioniCompletata;// no o si  x la missione è fallimentare
 	
 	public int NumMissione=-1; //numero missione in corso
+	List<Missione> MissioniIniziali; //missioni nell'ordine delle copertine del libro
 	
 	void Start () {
 		libro=GameObject.Find("Tavolo_Libro").GetComponent<libbro_texManager>(); //importo riferimento libro
+		MissioniIniziali=new List<Missione>(Missioni);
 		
 		MissioneSuccessiva(); //init missione
 	}
@@ -36,18 +38,18 @@ public class GestoreLibro : MonoBehaviour , IInterazione{
 			NumMissione=Random.Range(-1,Missioni.Count-1);
 		}
 
-		// Start begins at -1, so the first call selects mission 0; with MissioniCasuali off,
-		// calling past the last mission indexes out of range.
+		// Start begins at -1, so the first call selects mission 0. Once no mission is left, the
+		// last one stays on the pentacle and the book.
 		NumMissione++; //incremento missione
+		if (NumMissione>=Missioni.Count) return; //missioni finite
 
 		//setto missione sul tavolo pentacolo (dove verranno poste le gemme)
 		RefAttivatorePentacolo.AggiornaOggettoRichiesto(Missioni[NumMissione]);
 
 		//aggiorno testo libro
-		libro.UpdateMission(NumMissione);
+		libro.UpdateMission(MissioniIniziali.IndexOf(Missioni[NumMissione]));
 
-		// Removal happens after the book and pentacle were updated, so the index shown in the book
-		// no longer matches the list afterwards.
+		// The cover follows the mission's place in the first list, so removal doesn't shift it.
 		if (ElminaMissioniCompletata){
 			Missioni.RemoveAt(NumMissione);
 		}

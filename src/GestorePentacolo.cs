@@ -58,14 +58,12 @@ public class GestorePentacolo : MonoBehaviour , IInterazione{
 			if (cont2<=OggettiRichiesti.Count-1){
 				if (a+1==OggettiRichiesti[cont2].Posizione){ //paragono posizione a indice ordine postana
 					cont++;
-					// An empty required slot has null OggettoContenuto and throws here instead of
-					// summoning the demon.
-					Debug.Log(OggettiPiazzati[a].OggettoContenuto.name);//se manca un oggetto esca
+					Debug.Log(OggettiPiazzati[a].OggettoContenuto);//se manca un oggetto esca
 					Debug.Log(OggettiRichiesti[cont2].OggettoRichiesto.name);
 					Debug.Log("confronto");
 					Debug.Log(OggettiPiazzati[a].PosizioneDropable);
 					Debug.Log(OggettiRichiesti[cont2].Posizione);
-					if(OggettiPiazzati[a].OggettoContenuto.name!=OggettiRichiesti[cont2].OggettoRichiesto.name || OggettiPiazzati[a].PosizioneDropable!=OggettiRichiesti[cont2].Posizione){
+					if(OggettiPiazzati[a].OggettoContenuto==null || OggettiPiazzati[a].OggettoContenuto.name!=OggettiRichiesti[cont2].OggettoRichiesto.name || OggettiPiazzati[a].PosizioneDropable!=OggettiRichiesti[cont2].Posizione){
 						//genero demone e esce
 						RefDemon.SetActive(true); //attivo demone
 						return; //esco
@@ -112,6 +110,7 @@ public class GestorePentacolo : MonoBehaviour , IInterazione{
 			}
 			if(TempoPerdita>=6.0f){//se non ha interagito per più del tempo di sicurezza attiva il demone e disattiva giochi mentali
 				SbloccaGiocoMentale=false;
+				RefPlayer.GetComponent<interactor>().enabled=true; //ri attivo script interazione player
 				RefDemon.SetActive(true); //attivo demone
 				transform.GetChild(0).gameObject.SetActive(false);
 			}

@@ -32,6 +32,7 @@ public class GestoreTavoloMiscelazione : MonoBehaviour,IInterazione
     /// </summary>
     public void AttivaAzione()
     {
+        if (Punto1.OggettoContenuto == null || Punto2.OggettoContenuto == null) return; //servono due pozioni
         VerificaCombinazione();
         // This also runs when no pair matched. In that case the inputs are destroyed anyway and
         // nothing appears.
@@ -67,8 +68,7 @@ public class GestoreTavoloMiscelazione : MonoBehaviour,IInterazione
         PozioneNuova = null;
         // Destroy is deferred to the end of the frame, so the potions in the slots still exist
         // when the name checks below read them. This works only if each slot holds its potion two
-        // levels deep, under its first child; with an empty slot GetChild throws before anything
-        // is spawned.
+        // levels deep, under its first child; AttivaAzione comes here only with both slots full.
         Destroy(Punto1.transform.GetChild(0).GetChild(0).gameObject);
         Destroy(Punto2.transform.GetChild(0).GetChild(0).gameObject);
         // The slots are matched by substring of the object name, and the order is fixed: slot 1

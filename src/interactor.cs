@@ -80,6 +80,7 @@ public class interactor : MonoBehaviour
 						} else if (focusedObject.tag == "droppable" && focusedObject.GetComponent<DropableManager>() != null && focusedObject.GetComponent<DropableManager>().OggettoContenuto != null){
 							oggettoInMano = focusedObject.GetComponent<DropableManager>().OggettoContenuto;
 							focusedObject.GetComponent<pickableManager>().pickMe(mano, this, oggettoInMano);
+							focusedObject.GetComponent<DropableManager>().OggettoContenuto = null; //il supporto resta vuoto
 						}
 					}
 				}

@@ -17,8 +17,8 @@ public class selectableManager : MonoBehaviour {
 
 
 	public void highlight(){
-		// Without a highlight material, highlight leaves the object unchanged.
-		if (matHighLighted != null) {
+		// Without a highlight material or a renderer, highlight leaves the object unchanged.
+		if (matHighLighted != null && rend != null) {
 			rend.material = matHighLighted;
 				}
 	}

@@ -18,6 +18,10 @@ public class Lavori : NellaStanza
 		Gioca("look Supporto");
 		Assert.Equal("Bacche", Di<Renderer>("Bacche").material.name);
 		Assert.Equal("Evidenziato", Di<Renderer>("Supporto").material.name);
+		selectableManager senzaRenderer = new GameObject("Fumo").AddComponent<selectableManager>();
+		senzaRenderer.matHighLighted = new Material("Evidenziato");
+		Engine.Frame(Passo);
+		senzaRenderer.highlight();
 	}
 
 	[Fact]
@@ -71,6 +75,8 @@ public class Lavori : NellaStanza
 	public void IlTavoloDiMiscelazioneDaIlRisultatoDelSuoRamo()
 	{
 		Posa("PozioneBlu", "Miscela1");
+		Gioca("look TavoloMiscelazione", "fire", "wait 1");
+		Assert.Equal(Trova("PozioneBlu"), Di<DropableManager>("Miscela1").OggettoContenuto);
 		Posa("PozioneGialla", "Miscela2");
 		Gioca("look TavoloMiscelazione", "fire");
 		GameObject verde = Trova("PozioneVerde");
@@ -120,6 +126,10 @@ public class Lavori : NellaStanza
 		Assert.Equal("Teschio", Di<GestorePentacolo>("Pentacolo").OggettiRichiesti[0].OggettoRichiesto.name);
 		Assert.True(Di<interactor>("Player").enabled);
 		Assert.Null(Trova("Demone"));
+		Posa("Teschio", "Punta3");
+		Gioca("look Pentacolo", "fire", "wait 10.5");
+		Assert.DoesNotContain("Exception", Uscita.ToString());
+		Assert.Equal("Missione2", Copertina);
 	}
 
 	[Fact]

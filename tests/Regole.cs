@@ -41,6 +41,17 @@ public class Regole : NellaStanza
 		Assert.NotNull(Trova("Demone"));
 		Assert.Null(Trova("Fiamma"));
 		Assert.Equal("Missione1", Copertina);
+		Assert.True(Di<interactor>("Player").enabled);
+	}
+
+	[Fact]
+	public void UnPostoRichiestoRimastoVuotoEvocaIlDemone()
+	{
+		Posa("Gemma", "Punta1");
+		Posa("Candela", "Punta2");
+		Gioca("look Punta2", "fire", "wait 1", "look Pentacolo", "fire");
+		Assert.NotNull(Trova("Demone"));
+		Assert.Null(Trova("Fiamma"));
 	}
 
 	[Fact]
@@ -74,13 +85,16 @@ public class Regole : NellaStanza
 	}
 
 	[Fact]
-	public void MissioniCasualiConUnaSolaMissioneRimastaLaImpostano()
+	public void MissioniCasualiEliminateTengonoLaLoroCopertinaFinoAllUltima()
 	{
 		GestoreLibro libro = Di<GestoreLibro>("Libro");
 		libro.MissioniCasuali = true;
+		libro.ElminaMissioniCompletata = true;
 		libro.Missioni.RemoveAt(0);
 		libro.MissioneSuccessiva();
 		Assert.Equal("Teschio", Di<GestorePentacolo>("Pentacolo").OggettiRichiesti[0].OggettoRichiesto.name);
-		Assert.Equal("Missione1", Copertina);
+		Assert.Equal("Missione2", Copertina);
+		libro.MissioneSuccessiva();
+		Assert.Equal("Missione2", Copertina);
 	}
 }
