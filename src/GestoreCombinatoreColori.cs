@@ -280,27 +280,27 @@ public class GestoreCombinatoreColori : MonoBehaviour , IInterazione{
 		//in base alla combinazione che esce dalla relazione colore creo il relativo elemento
 		switch (getColore(col1,col2)) {
 		case Colori.blu: //spawn pozione blu
-			PozioneNuova=Instantiate(Pozioni[0],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[0],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneBlu";
 			break;
 		case Colori.rosso: //spawn pozione rossa
-			PozioneNuova=Instantiate(Pozioni[1],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[1],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneRosso";
 			break;
 		case Colori.giallo: //spawn pozione gialla
-			PozioneNuova=Instantiate(Pozioni[2],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[2],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneGiallo";
 			break;
 		case Colori.viola: //spawn pozione viola
-			PozioneNuova=Instantiate(Pozioni[3],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[3],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneViola";
 			break;
 		case Colori.verde: //spawn pozione verde
-			PozioneNuova=Instantiate(Pozioni[4],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[4],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneVerde";
 			break;
 		case Colori.arancio: //spawn pozione aranccio
-			PozioneNuova=Instantiate(Pozioni[5],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation) as GameObject;
+			PozioneNuova=Instantiate(Pozioni[5],PuntoSpawn.transform.position,PuntoSpawn.transform.rotation);
 			PozioneNuova.name="PozioneArancio";
 			break;
 		// bianco and nero results also fall here with no spawn, since only six prefabs are used;

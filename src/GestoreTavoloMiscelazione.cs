@@ -78,7 +78,7 @@ public class GestoreTavoloMiscelazione : MonoBehaviour,IInterazione
         if (Punto1.OggettoContenuto.name.Contains("PozioneBlu") && Punto2.OggettoContenuto.name.Contains("PozioneBlu"))
         {
             //Pozione Blu 
-            PozioneNuova=(GameObject) Instantiate(Pozioni[0], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
+            PozioneNuova=Instantiate(Pozioni[0], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
             // The name is overwritten because Instantiate appends "(Clone)". The fixed name lets
             // this potion match the Contains checks when it is used in a later mix.
             PozioneNuova.name = "PozioneBlu";
@@ -87,7 +87,7 @@ public class GestoreTavoloMiscelazione : MonoBehaviour,IInterazione
         else if (Punto1.OggettoContenuto.name.Contains("PozioneBlu") && Punto2.OggettoContenuto.name.Contains("PozioneRossa"))
         {
             //viola
-            PozioneNuova = (GameObject)Instantiate(Pozioni[3], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
+            PozioneNuova = Instantiate(Pozioni[3], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
             // Blue in slot 1 with red in slot 2 gives the violet prefab, Pozioni[3], and a
             // pickable potion named PozioneViola.
             PozioneNuova.name = "PozioneViola";
@@ -95,7 +95,7 @@ public class GestoreTavoloMiscelazione : MonoBehaviour,IInterazione
         else if (Punto1.OggettoContenuto.name.Contains("PozioneBlu") && Punto2.OggettoContenuto.name.Contains("PozioneGialla"))
         {
             //verde
-            PozioneNuova = (GameObject)Instantiate(Pozioni[4], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
+            PozioneNuova = Instantiate(Pozioni[4], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
             // Blue in slot 1 with yellow in slot 2 gives Pozioni[4], named PozioneVerde, and it is
             // pickable.
             PozioneNuova.name = "PozioneVerde";

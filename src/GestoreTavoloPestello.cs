@@ -40,7 +40,7 @@ public class GestoreTavoloPestello : MonoBehaviour, IInterazione {
 	void VerificaCombinazione() {
 		if (PuntoMortaio.OggettoContenuto.Count == 1) {
 			if (PuntoMortaio.OggettoContenuto[0].name == "Bacche") {
-				TempObj = Instantiate(OggettiSpawn[0], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation) as GameObject;
+				TempObj = Instantiate(OggettiSpawn[0], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
 				// Instantiate adds "(Clone)" to the name, so the prefab name is restored for later
 				// name comparisons.
 				TempObj.name = OggettiSpawn[0].name;
@@ -51,7 +51,7 @@ public class GestoreTavoloPestello : MonoBehaviour, IInterazione {
 			}
 		} else if (PuntoMortaio.OggettoContenuto.Count == 2) {
 			if (CercaElemento(ListaGiallo, PuntoMortaio.OggettoContenuto[0]) && CercaElemento(ListaGiallo, PuntoMortaio.OggettoContenuto[1]) ) {
-				TempObj = Instantiate(OggettiSpawn[1], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation) as GameObject;
+				TempObj = Instantiate(OggettiSpawn[1], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
 				TempObj.name = OggettiSpawn[1].name;
 				TempObj.tag = "pikable";
 				TempObj.transform.parent = PuntoSpawn.transform.GetChild(0).transform;
@@ -59,19 +59,19 @@ public class GestoreTavoloPestello : MonoBehaviour, IInterazione {
 			}
 		} else if (PuntoMortaio.OggettoContenuto.Count == 3) {
 			if (CercaElemento(ListaRosso, PuntoMortaio.OggettoContenuto[0]) && CercaElemento(ListaRosso, PuntoMortaio.OggettoContenuto[1]) && CercaElemento(ListaRosso, PuntoMortaio.OggettoContenuto[2]) ) {
-				TempObj = Instantiate(OggettiSpawn[2], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation) as GameObject;
+				TempObj = Instantiate(OggettiSpawn[2], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
 				TempObj.name = OggettiSpawn[2].name;
 				TempObj.tag = "pikable";
 				TempObj.transform.parent = PuntoSpawn.transform.GetChild(0).transform;
 				PuntoSpawn.GetComponent<DropableManager>().OggettoContenuto = TempObj;
 			} else if (CercaElemento(ListaBianco, PuntoMortaio.OggettoContenuto[0]) && CercaElemento(ListaBianco, PuntoMortaio.OggettoContenuto[1]) && CercaElemento(ListaBianco, PuntoMortaio.OggettoContenuto[2]) ) {
-				TempObj = Instantiate(OggettiSpawn[3], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation) as GameObject;
+				TempObj = Instantiate(OggettiSpawn[3], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
 				TempObj.name = OggettiSpawn[3].name;
 				TempObj.tag = "pikable";
 				TempObj.transform.parent = PuntoSpawn.transform.GetChild(0).transform;
 				PuntoSpawn.GetComponent<DropableManager>().OggettoContenuto = TempObj;
 			} else if (CercaElemento(ListaNero, PuntoMortaio.OggettoContenuto[0]) && CercaElemento(ListaNero, PuntoMortaio.OggettoContenuto[1]) && CercaElemento(ListaNero, PuntoMortaio.OggettoContenuto[2]) ) {
-				TempObj = Instantiate(OggettiSpawn[4], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation) as GameObject;
+				TempObj = Instantiate(OggettiSpawn[4], PuntoSpawn.transform.position, PuntoSpawn.transform.rotation);
 				TempObj.name = OggettiSpawn[4].name;
 				TempObj.tag = "pikable";
 				TempObj.transform.parent = PuntoSpawn.transform.GetChild(0).transform;
