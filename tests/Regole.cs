@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Colori = GestoreCombinatoreColori.Colori;
 
-/// <summary>The rules the jobs rest on.</summary>
+/// <summary>The rules that what the player does rests on.</summary>
 public class Regole : NellaStanza
 {
 	[Fact]

@@ -7,8 +7,8 @@ using UnityEngine;
 using UnityStandardAssets.Characters.FirstPerson;
 using Xunit;
 
-/// <summary>One test a job, played in the example's room.</summary>
-public class Lavori : NellaStanza
+/// <summary>What the player does, one test each, played in the example's room.</summary>
+public class Azioni : NellaStanza
 {
 	[Fact]
 	public void MirareEvidenziaEDistogliereRipristina()
